@@ -1,0 +1,78 @@
+using UnityEngine;
+
+/// <summary>
+/// Hitches this body to a truck. On contact between a CarAnchor collider here and a TruckAnchor
+/// collider, it adds a CharacterJoint to the truck's parent and then removes itself.
+/// </summary>
+public class Toejoint : MonoBehaviour
+{
+
+    public Transform AnchorPoint;
+    public GameObject backWheels;
+    public GameObject SideCamera;
+    public GameObject cameraPoint;
+    public static bool loci;
+    private GameObject arow;
+    // Use this for initialization
+    void Start()
+    {
+        // loci is static, so all instances share it. Every instance that starts resets it to
+        // false.
+        loci = false;
+    }
+
+    void onTriggerExit(Collider other)
+    {
+        if (other.GetComponent<Collider>().tag == "side")
+        {
+            SideCamera.SetActive(false);
+        }
+
+    }
+    void OnCollisionStay(Collision collision)
+    {
+        foreach (var hit in collision.contacts)
+        {
+            if (hit.thisCollider.tag == "CarAnchor" && hit.otherCollider.tag == "TruckAnchor")
+            {
+
+                loci = true;
+                Debug.Log(loci);
+                // The joint lives on the truck's parent object and pulls on this rigidbody.
+                // Contacts still left in this loop can each add another joint before the component
+                // is destroyed.
+                CharacterJoint joint = hit.otherCollider.transform.parent.gameObject.AddComponent<CharacterJoint>();
+                joint.anchor = AnchorPoint.transform.localPosition;
+                joint.connectedBody = transform.GetComponent<Rigidbody>();
+                joint.autoConfigureConnectedAnchor = true;
+				transform.GetComponent<Rigidbody>().isKinematic=false;
+
+                // Twist is about the local up axis: 30 degrees each way, with a 30 degree swing1
+                // limit.
+                joint.axis = new Vector3(0, 1, 0);
+                joint.swingAxis = new Vector3(0, 1, 0);
+                SoftJointLimit highTwistlimit = joint.highTwistLimit;
+                highTwistlimit.limit = 30.0f;
+                joint.highTwistLimit = highTwistlimit;
+
+                SoftJointLimit lowTwistlimit = joint.lowTwistLimit;
+				lowTwistlimit.limit = -30.0f;
+				joint.lowTwistLimit = lowTwistlimit;
+
+				SoftJointLimit swinglimit = joint.swing1Limit;
+				swinglimit.limit = 30.0f;
+				joint.swing1Limit = swinglimit;
+
+                backWheels.SetActive(false);
+                Destroy(AnchorPoint.gameObject);
+                SideCamera.SetActive(false);
+                cameraPoint.SetActive(false);
+                // Destroy takes effect after this frame. From then on, later physics steps no
+                // longer reach this handler.
+                Destroy(this);
+
+
+            }
+        }
+    }
+}
