@@ -21,12 +21,12 @@ public class AdjustCentreMass : MonoBehaviour
         wheels[1].GetComponent<WheelCollider>().motorTorque = cc.power;
         wheels[2].GetComponent<WheelCollider>().motorTorque = cc.power;
         wheels[3].GetComponent<WheelCollider>().motorTorque = cc.power;
-        // All four tyres spin by wheel 0's rpm, treated as degrees per frame, so the visible speed
+        // Each tyre spins by its own wheel's rpm, treated as degrees per frame, so the visible speed
         // depends on frame rate.
         tyres[0].transform.Rotate(wheels[0].GetComponent<WheelCollider>().rpm, 0, 0);
-        tyres[1].transform.Rotate(wheels[0].GetComponent<WheelCollider>().rpm, 0, 0);
-        tyres[2].transform.Rotate(wheels[0].GetComponent<WheelCollider>().rpm, 0, 0);
-        tyres[3].transform.Rotate(wheels[0].GetComponent<WheelCollider>().rpm, 0, 0);
+        tyres[1].transform.Rotate(wheels[1].GetComponent<WheelCollider>().rpm, 0, 0);
+        tyres[2].transform.Rotate(wheels[2].GetComponent<WheelCollider>().rpm, 0, 0);
+        tyres[3].transform.Rotate(wheels[3].GetComponent<WheelCollider>().rpm, 0, 0);
     }
 
     

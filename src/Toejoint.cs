@@ -21,7 +21,7 @@ public class Toejoint : MonoBehaviour
         loci = false;
     }
 
-    void onTriggerExit(Collider other)
+    void OnTriggerExit(Collider other)
     {
         if (other.GetComponent<Collider>().tag == "side")
         {
@@ -39,8 +39,6 @@ public class Toejoint : MonoBehaviour
                 loci = true;
                 Debug.Log(loci);
                 // The joint lives on the truck's parent object and pulls on this rigidbody.
-                // Contacts still left in this loop can each add another joint before the component
-                // is destroyed.
                 CharacterJoint joint = hit.otherCollider.transform.parent.gameObject.AddComponent<CharacterJoint>();
                 joint.anchor = AnchorPoint.transform.localPosition;
                 joint.connectedBody = transform.GetComponent<Rigidbody>();
@@ -70,7 +68,7 @@ public class Toejoint : MonoBehaviour
                 // Destroy takes effect after this frame. From then on, later physics steps no
                 // longer reach this handler.
                 Destroy(this);
-
+                break;
 
             }
         }

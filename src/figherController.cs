@@ -65,13 +65,12 @@ public class figherController : MonoBehaviour {
 		}
 		
 		
-		// Turning right needs x above 0.9, but any negative x turns left, so the two directions
-		// are not symmetric.
+		// Turning right needs x above 0.9, and turning left x below -0.9.
 		if(myjoystick.position.x>0.9f)
 		{
 			transform.Rotate(0,2,0);
 		}
-		if(myjoystick.position.x<0)
+		if(myjoystick.position.x<-0.9f)
 		{
 			transform.Rotate(0,-2,0);   
 		}

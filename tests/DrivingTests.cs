@@ -73,4 +73,15 @@ public class DrivingTests : SceneTest
         Assert.False(buttons.reverse_cam.activeSelf);
         Assert.All(wheels, w => Assert.Equal((500f, 0f), (w.motorTorque, w.brakeTorque)));
     }
+
+    [Fact]
+    public void EachTyreSpinsByItsOwnWheel()
+    {
+        MakeCar();
+        for (int i = 0; i < 4; i++)
+            wheels[i].rpm = 10 * (i + 1);
+        Engine.Frame();
+        for (int i = 0; i < 4; i++)
+            Assert.Equal(Quaternion.Euler(10 * (i + 1), 0, 0).x, tyres[i].transform.rotation.x, 4);
+    }
 }
