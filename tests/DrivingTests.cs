@@ -84,4 +84,47 @@ public class DrivingTests : SceneTest
         for (int i = 0; i < 4; i++)
             Assert.Equal(Quaternion.Euler(10 * (i + 1), 0, 0).x, tyres[i].transform.rotation.x, 4);
     }
+
+    // The wheel's area is 200 wide about (100, 100); it turns up to 200 degrees each way.
+    [Fact]
+    public void SteeringWheelTurnsTheFrontWheelsClampedAndCentresOnRelease()
+    {
+        SteeringWheel wheel = Make<SteeringWheel>("steering wheel");
+        wheel.area = new Rect(0, 0, 200, 200);
+        VehicleRotate steering = Make<VehicleRotate>("car");
+        steering.SW = wheel;
+        steering.FrontWheels = new[] { Make<WheelCollider>("front left"), Make<WheelCollider>("front right") };
+        Engine.Frame();
+
+        Touch(1, 100, 150, TouchPhase.Began);
+        Touch(1, 150, 100, TouchPhase.Moved);
+        Assert.All(steering.FrontWheels, w => Assert.Equal(13.5f, w.steerAngle, 3));
+        Touch(1, 100, 50, TouchPhase.Moved);
+        Touch(1, 50, 100, TouchPhase.Moved);
+        Assert.All(steering.FrontWheels, w => Assert.Equal(30f, w.steerAngle, 3));
+        Touch(1, 50, 100, TouchPhase.Ended);
+        Assert.All(steering.FrontWheels, w => Assert.Equal(0f, w.steerAngle));
+    }
+
+    [Fact]
+    public void BodyHelpersSpinTyresAndKeepBodiesUpright()
+    {
+        TyreRotate spinner = Make<TyreRotate>("spinner");
+        VehicleAi ai = Make<VehicleAi>("ai car");
+        spinner.Tyres = tyres;
+        ai.tyres = new Transform[4];
+        for (int i = 0; i < 4; i++)
+        {
+            tyres[i] = new GameObject("tyre" + i);
+            ai.tyres[i] = Make<Transform>("ai tyre" + i);
+        }
+        AdjustRotation upright = Make<AdjustRotation>("body");
+        upright.frontBody = new GameObject("front body");
+        upright.transform.rotation = upright.frontBody.transform.rotation = Quaternion.Euler(10, 20, 30);
+        Engine.Frame();
+
+        Assert.All(tyres, t => Assert.Equal(Quaternion.Euler(1.6f, 0, 0).x, t.transform.rotation.x, 5));
+        Assert.All(ai.tyres, t => Assert.Equal(Quaternion.Euler(3, 0, 0).x, t.rotation.x, 5));
+        Assert.Equal((1f, 1f), (upright.transform.rotation.w, upright.frontBody.transform.rotation.w));
+    }
 }
