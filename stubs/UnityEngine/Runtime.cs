@@ -61,7 +61,6 @@ namespace UnityEngine
         public static void LoadLevel(int index)
         {
             loadedLevel = index;
-            loadedLevelName = null;
         }
 
         public static void LoadLevel(string name)
@@ -81,7 +80,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended, Canceled }
 
     public enum KeyCode { Escape }
 
@@ -124,14 +123,15 @@ namespace UnityEngine
     public static class Engine
     {
         internal static List<(Object obj, float at)> destroyAt = new List<(Object, float)>();
-        static List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
+        internal static List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
 
         // One frame: Start once before a script's first update, then FixedUpdate, Update, the
         // coroutines and LateUpdate of every enabled script on an active object; then due Destroys.
-        public static void Frame(float deltaTime = 0.02f)
+        // Each frame is one fixed step long.
+        public static void Frame()
         {
-            Time.deltaTime = deltaTime;
-            Time.time += deltaTime;
+            Time.deltaTime = Time.fixedDeltaTime;
+            Time.time += Time.deltaTime;
             MonoBehaviour[] scripts = GameObject.scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
             foreach (MonoBehaviour script in scripts.Where(s => Runs(s) && !s.started))
             {
@@ -197,7 +197,8 @@ namespace UnityEngine
             }
         }
 
-        // Runs a coroutine to its next yield, unless its object is gone or inactive.
+        // Runs a coroutine to its next yield, unless its script is gone or its object inactive.
+        // Deactivating the object drops its coroutines (GameObject.SetActive).
         internal static void Resume(MonoBehaviour owner, IEnumerator routine)
         {
             if (!owner || !owner.gameObject.activeInHierarchy || !routine.MoveNext())
