@@ -35,9 +35,12 @@ public class DrivingTests : SceneTest
         MakeManager();
         MakeCar();
         VehiclesInput buttons = Make<VehiclesInput>("controls");
-        carInputController input = car.gameObject.AddComponent<carInputController>();
-        input.carscript = car;
-        buttons.CarInput = new[] { input };
+        CarController other = Make<CarController>("other car");
+        other.wheels = new Transform[0];
+        other.enginePower = 300;
+        buttons.CarInput = new[] { car.gameObject.AddComponent<carInputController>(), other.gameObject.AddComponent<carInputController>() };
+        buttons.CarInput[0].carscript = car;
+        buttons.CarInput[1].carscript = other;
         buttons.main_cam = new GameObject("main cam");
         buttons.reverse_cam = new GameObject("reverse cam");
         buttons.ForwardBtn = new GameObject("forward");
@@ -58,6 +61,7 @@ public class DrivingTests : SceneTest
         Assert.False(buttons.main_cam.activeSelf || buttons.ReverseBtn.activeSelf);
         Assert.Equal(10, buttons.reverse_cam.transform.position.y);
         Assert.All(wheels, w => Assert.Equal(-500, w.motorTorque));
+        Assert.Equal(-300, other.power);
 
         buttons.BrakePressed();
         Engine.Frame();
@@ -72,6 +76,7 @@ public class DrivingTests : SceneTest
         Assert.True(buttons.main_cam.activeSelf && buttons.ReverseBtn.activeSelf);
         Assert.False(buttons.reverse_cam.activeSelf);
         Assert.All(wheels, w => Assert.Equal((500f, 0f), (w.motorTorque, w.brakeTorque)));
+        Assert.Equal(300, other.power);
     }
 
     [Fact]
