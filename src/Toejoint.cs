@@ -46,9 +46,9 @@ public class Toejoint : MonoBehaviour
 				transform.GetComponent<Rigidbody>().isKinematic=false;
 
                 // Twist is about the local up axis: 30 degrees each way, with a 30 degree swing1
-                // limit.
+                // limit about the side axis.
                 joint.axis = new Vector3(0, 1, 0);
-                joint.swingAxis = new Vector3(0, 1, 0);
+                joint.swingAxis = new Vector3(1, 0, 0);
                 SoftJointLimit highTwistlimit = joint.highTwistLimit;
                 highTwistlimit.limit = 30.0f;
                 joint.highTwistLimit = highTwistlimit;

@@ -32,6 +32,7 @@ public class TowTests : SceneTest
         CharacterJoint joint = Assert.Single(truck.GetComponentsInChildren<CharacterJoint>());
         Assert.Equal(body.GetComponent<Rigidbody>(), joint.connectedBody);
         Assert.Equal(new Vector3(0, 0, 2), joint.anchor);
+        Assert.Equal(0f, Vector3.Dot(joint.axis, joint.swingAxis));
         Assert.Equal((-30f, 30f, 30f), (joint.lowTwistLimit.limit, joint.highTwistLimit.limit, joint.swing1Limit.limit));
         Assert.False(body.GetComponent<Rigidbody>().isKinematic || body.backWheels.activeSelf || body.cameraPoint.activeSelf);
         Assert.False(body.AnchorPoint);
