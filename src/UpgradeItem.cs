@@ -6,26 +6,26 @@ public class UpgradeItem : MonoBehaviour
     public GameObject TyreBtn;
     public GameObject PaintBtn;
     public GameObject VehicleBtn;
-    private int CurrentTotalScreen;
+    private int CurrentTotalScore;
     // Use this for initialization
     void OnEnable()
     {
         // Score bands: 3000 to 3999 shows paint, 4000 to 6999 shows tyre, and 7000 or more shows
         // vehicle. Below 3000, nothing opens.
-        CurrentTotalScreen = PlayerPrefs.GetInt("Score");
-        if (CurrentTotalScreen >= 3000 && CurrentTotalScreen < 4000)
+        CurrentTotalScore = PlayerPrefs.GetInt("Score");
+        if (CurrentTotalScore >= 3000 && CurrentTotalScore < 4000)
         {
             // Only the matching button is turned on. Buttons shown on an earlier enable are not
             // turned off.
             UpgradeDialoug.SetActive(true);
             PaintBtn.SetActive(true);
         }
-        else if (CurrentTotalScreen >= 4000 && CurrentTotalScreen < 7000)
+        else if (CurrentTotalScore >= 4000 && CurrentTotalScore < 7000)
         {
             UpgradeDialoug.SetActive(true);
             TyreBtn.SetActive(true);
         }
-        else if (CurrentTotalScreen >= 7000)
+        else if (CurrentTotalScore >= 7000)
         {
             UpgradeDialoug.SetActive(true);
             VehicleBtn.SetActive(true);
