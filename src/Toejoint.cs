@@ -11,19 +11,19 @@ public class Toejoint : MonoBehaviour
     public GameObject backWheels;
     public GameObject SideCamera;
     public GameObject cameraPoint;
-    public static bool loci;
-    private GameObject arow;
+    public static bool isHitched;
+    private GameObject arrow;
     // Use this for initialization
     void Start()
     {
-        // loci is static, so all instances share it. Every instance that starts resets it to
+        // isHitched is static, so all instances share it. Every instance that starts resets it to
         // false.
-        loci = false;
+        isHitched = false;
     }
 
     void OnTriggerExit(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "side")
+        if (other.tag == "side")
         {
             SideCamera.SetActive(false);
         }
@@ -36,11 +36,11 @@ public class Toejoint : MonoBehaviour
             if (hit.thisCollider.tag == "CarAnchor" && hit.otherCollider.tag == "TruckAnchor")
             {
 
-                loci = true;
-                Debug.Log(loci);
+                isHitched = true;
+                Debug.Log(isHitched);
                 // The joint lives on the truck's parent object and pulls on this rigidbody.
                 CharacterJoint joint = hit.otherCollider.transform.parent.gameObject.AddComponent<CharacterJoint>();
-                joint.anchor = AnchorPoint.transform.localPosition;
+                joint.anchor = AnchorPoint.localPosition;
                 joint.connectedBody = transform.GetComponent<Rigidbody>();
                 joint.autoConfigureConnectedAnchor = true;
 				transform.GetComponent<Rigidbody>().isKinematic=false;
