@@ -12,6 +12,6 @@ public class Shake : MonoBehaviour
     void Update()
     {
         // Adds up to 1 degree per frame, so the swing size depends on frame rate.
-        transform.Rotate(0f, 0, (Mathf.Sin(Time.time * 3) * 1));
+        transform.Rotate(0f, 0, Mathf.Sin(Time.time * 3));
     }
 }

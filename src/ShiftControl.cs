@@ -22,7 +22,7 @@ public class ShiftControl : MonoBehaviour
     /// Every vehicle in obj becomes dynamic with its wheel colliders on. Only obj[0] is driven and
     /// tagged activecar, so obj must not be empty.
     /// </summary>
-    public void ActivateThis(GameObject[] obj, GameObject dependObj, Transform mainTarget, Transform reverseeTarget, GameObject disableObj)
+    public void ActivateThis(GameObject[] obj, GameObject dependObj, Transform mainTarget, Transform reverseTarget, GameObject disableObj)
     {
         dependObj.SetActive(true);
         foreach (GameObject carr in obj)
@@ -39,10 +39,10 @@ public class ShiftControl : MonoBehaviour
         }
         obj[0].GetComponent<CarController>().enabled = true;
         obj[0].tag = "activecar";
-        // The chase cameras follow mainTarget, and the reverse camera follows reverseeTarget.
+        // The chase cameras follow mainTarget, and the reverse camera follows reverseTarget.
         main.SetTarget(mainTarget);
         free.SetTarget(mainTarget);
-        reverse.SetTarget(reverseeTarget);
+        reverse.SetTarget(reverseTarget);
         disableObj.SetActive(false);
 
     }

@@ -16,7 +16,7 @@ public class TouchRectangle : MonoBehaviour
     {
         // Fixed pixel area that does not scale with screen size: x from 150 to 490 and y from 150
         // to 300, measured from the bottom-left.
-        Rect p = new Rect(150f, 150f, (340f), (150f));
+        Rect p = new Rect(150f, 150f, 340f, 150f);
         foreach (Touch Tap in Input.touches)
         {
 

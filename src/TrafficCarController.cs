@@ -72,7 +72,7 @@ public class TrafficCarController : MonoBehaviour
                 apply_gas = false;
         }
         if (!apply_gas)
-            BrakesTheCAr();
+            BrakesTheCar();
         if (apply_gas)
         {
             // This is scaled by enginePower inside CollidersPower.
@@ -101,7 +101,7 @@ public class TrafficCarController : MonoBehaviour
         // The waypoint is put at the car's own height, so a height difference does not stop it
         // from counting as reached.
         Vector3 relativeWaypointPosition =
-            new Vector3(target[waypoint].transform.position.x, transform.position.y, target[waypoint].transform.position.z);
+            new Vector3(target[waypoint].position.x, transform.position.y, target[waypoint].position.z);
         Vector3 relativeVector = transform.InverseTransformPoint(relativeWaypointPosition);
         float steer = (relativeVector.x / relativeVector.magnitude) * 25f;
         // Advances once the car is closer than AreaforChangePAth, wrapping after the last
@@ -115,13 +115,13 @@ public class TrafficCarController : MonoBehaviour
         }
         // The car is turned by setting its rotation directly rather than by wheel steering. This
         // look direction includes height differences.
-        Quaternion look_rotation = Quaternion.LookRotation(target[waypoint].transform.position - transform.position);
+        Quaternion look_rotation = Quaternion.LookRotation(target[waypoint].position - transform.position);
         transform.rotation = Quaternion.Slerp(transform.rotation, look_rotation, Time.deltaTime * 2);
     }
     void CollidersPower()
     {
         // For example, 0.6 with enginePower 500 gives 300 motor torque on each of the four wheels.
-        power = power * enginePower * 1;
+        power = power * enginePower;
         GetCollider(0).brakeTorque = 0.0f;
         GetCollider(1).brakeTorque = 0.0f;
         GetCollider(2).brakeTorque = 0.0f;
@@ -132,7 +132,7 @@ public class TrafficCarController : MonoBehaviour
         GetCollider(3).motorTorque = power;
 
     }
-    void BrakesTheCAr()
+    void BrakesTheCar()
     {
         GetCollider(0).motorTorque = 0.0f;
         GetCollider(1).motorTorque = 0.0f;

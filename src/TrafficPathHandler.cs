@@ -24,7 +24,7 @@ public class TrafficPathHandler : MonoBehaviour
         totalchild = path.transform.childCount;
         for (int i = 0; i < totalchild; i++)
         {
-            waypoints[i] = path.transform.GetChild(i).transform;
+            waypoints[i] = path.transform.GetChild(i);
         }
 
     }
@@ -32,7 +32,7 @@ public class TrafficPathHandler : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Quaternion look_rotation = Quaternion.LookRotation((waypoints[target].position) - transform.position);
+        Quaternion look_rotation = Quaternion.LookRotation(waypoints[target].position - transform.position);
         transform.rotation = Quaternion.Slerp(transform.rotation, look_rotation, Time.deltaTime * 4.5f);
     }
     /// <summary>

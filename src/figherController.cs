@@ -26,7 +26,7 @@ public class figherController : MonoBehaviour {
 		cc = transform.GetComponent<CharacterController>();
 		runningSpeed = speed * 2;
 		TempRotation = transform.rotation;
-		TempPosition = InsideCamera.transform.localPosition;
+		TempPosition = InsideCamera.localPosition;
 		
 	}
 	
@@ -36,12 +36,12 @@ public class figherController : MonoBehaviour {
 	void FixedUpdate () {
 		float verticalEffectPower = 0.4f;
 		float horisontalEffectPower = 0.4f;
-		// Vertical bob swings by 0.3 * 0.4 = 0.12 units at ten times the horizontal frequency
-		// factor, horizontal by 0.2 * 0.4 = 0.08.
-		float verticalEffect = Mathf.Cos (Time.time*10*1) * 0.3f *verticalEffectPower;
-		float horisontalEffect = Mathf.Sin (Time.time*5*1) * 0.2f *horisontalEffectPower;
+		// Vertical bob swings by 0.3 * 0.4 = 0.12 units at twice the horizontal frequency,
+		// horizontal by 0.2 * 0.4 = 0.08.
+		float verticalEffect = Mathf.Cos (Time.time*10) * 0.3f *verticalEffectPower;
+		float horisontalEffect = Mathf.Sin (Time.time*5) * 0.2f *horisontalEffectPower;
 		// Lerping with fixedDeltaTime * 4 eases toward the bob target rather than snapping to it.
-		InsideCamera.transform.localPosition = Vector3.Lerp(InsideCamera.transform.localPosition, TempPosition + new Vector3(horisontalEffect,verticalEffect,0) , Time.fixedDeltaTime * 4f);
+		InsideCamera.localPosition = Vector3.Lerp(InsideCamera.localPosition, TempPosition + new Vector3(horisontalEffect,verticalEffect,0) , Time.fixedDeltaTime * 4f);
 	}
 	void Update () {
 		// Joystick y between 0.2 and 0.9 walks, above 0.9 runs at twice speed, any negative value
