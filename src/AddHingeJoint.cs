@@ -11,7 +11,7 @@ public class AddHingeJoint : MonoBehaviour
     {
         // Anchor and connected anchor are fixed local offsets, so they only fit this model and
         // BackBody.
-        transform.gameObject.AddComponent<HingeJoint>();
+        gameObject.AddComponent<HingeJoint>();
         hj = transform.GetComponent<HingeJoint>();
         hj.connectedBody = BackBody;
         hj.anchor = new Vector3(0.0f, -0.07f, -0.83f);

@@ -9,8 +9,7 @@ public class ShiftControl : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // The default value is RigidbodyConstraints.None.
-        none_constraints = new RigidbodyConstraints();
+        none_constraints = RigidbodyConstraints.None;
     }
 
     // Update is called once per frame

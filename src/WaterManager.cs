@@ -8,7 +8,7 @@ public class WaterManager : MonoBehaviour {
     void OnParticleCollision(GameObject other)
     {
 		if (other.GetComponent<Collider>().gameObject.tag == "Fire") {
-			other.gameObject.GetComponent<ParticleSettings> ().DecreaseParticles ();
+			other.GetComponent<ParticleSettings> ().DecreaseParticles ();
 		}
     }
 }

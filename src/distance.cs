@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Logs the rigidbody speed every frame; dir is computed but never read.
+/// Logs the rigidbody speed every frame.
 /// </summary>
 public class distance : MonoBehaviour {
 
@@ -12,8 +12,6 @@ public class distance : MonoBehaviour {
 		currentpos = transform.position;
 	}
 	void Update () {
-
-        Vector3 dir = transform.position - currentpos;
 
         Debug.Log(GetComponent<Rigidbody>().velocity.magnitude);
         

@@ -114,7 +114,7 @@ public class figherController : MonoBehaviour {
 		}
 		if (col.gameObject.tag == "vent") {
 
-			GameObject brokenDoor= (GameObject) Instantiate(Resources.Load("brokenDoor"));
+			Instantiate(Resources.Load("brokenDoor"));
 			ventDoor.SetActive (false);
 			smoke.SetActive (true);
 			// Enabling the fire's collider makes it active only after a door is broken.
