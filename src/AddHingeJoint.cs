@@ -15,7 +15,7 @@ public class AddHingeJoint : MonoBehaviour
         hj = transform.GetComponent<HingeJoint>();
         hj.connectedBody = BackBody;
         hj.anchor = new Vector3(0.0f, -0.07f, -0.83f);
-        hj.axis = new Vector3(0, 1, 0);
+        hj.axis = Vector3.up;
         hj.connectedAnchor = new Vector3(0.0359364f, 0.0260044f, 1.830055f);
         hj.useLimits = true;
         // The hinge turns about the up axis, 15 degrees each way.

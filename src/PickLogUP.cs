@@ -28,7 +28,7 @@ public class PickLogUP : MonoBehaviour
             current_vehicle.GetComponent<AudioSource>().enabled = false;
             transform.SetParent(other.transform);
             transform.localPosition=new Vector3(0,0.168f,0);
-            transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
+            transform.localRotation = Quaternion.identity;
             transform.GetComponent<Shake>().enabled = false;
             current_vehicle.GetComponent<NextVehicle>().activateNext();
             current_vehicle.GetComponent<Rigidbody>().isKinematic = true;

@@ -47,8 +47,8 @@ public class Toejoint : MonoBehaviour
 
                 // Twist is about the local up axis: 30 degrees each way, with a 30 degree swing1
                 // limit about the side axis.
-                joint.axis = new Vector3(0, 1, 0);
-                joint.swingAxis = new Vector3(1, 0, 0);
+                joint.axis = Vector3.up;
+                joint.swingAxis = Vector3.right;
                 SoftJointLimit highTwistlimit = joint.highTwistLimit;
                 highTwistlimit.limit = 30.0f;
                 joint.highTwistLimit = highTwistlimit;
