@@ -14,7 +14,7 @@ public class TruckDetection : MonoBehaviour
     public SmoothFollow SF;
     public SmoothFollowOld Sfold;
     private Component[] MeshRenderers;
-    private Component[] BoxColliderrs;
+    private Component[] BoxColliders;
     public GameObject NextVehicle;
     public GameObject NextControls;
     public GameObject NextParking;

@@ -35,13 +35,13 @@ public class figherController : MonoBehaviour {
 	/// </summary>
 	void FixedUpdate () {
 		float verticalEffectPower = 0.4f;
-		float horisontalEffectPower = 0.4f;
+		float horizontalEffectPower = 0.4f;
 		// Vertical bob swings by 0.3 * 0.4 = 0.12 units at twice the horizontal frequency,
 		// horizontal by 0.2 * 0.4 = 0.08.
 		float verticalEffect = Mathf.Cos (Time.time*10) * 0.3f *verticalEffectPower;
-		float horisontalEffect = Mathf.Sin (Time.time*5) * 0.2f *horisontalEffectPower;
+		float horizontalEffect = Mathf.Sin (Time.time*5) * 0.2f *horizontalEffectPower;
 		// Lerping with fixedDeltaTime * 4 eases toward the bob target rather than snapping to it.
-		InsideCamera.localPosition = Vector3.Lerp(InsideCamera.localPosition, TempPosition + new Vector3(horisontalEffect,verticalEffect,0) , Time.fixedDeltaTime * 4f);
+		InsideCamera.localPosition = Vector3.Lerp(InsideCamera.localPosition, TempPosition + new Vector3(horizontalEffect,verticalEffect,0) , Time.fixedDeltaTime * 4f);
 	}
 	void Update () {
 		// Joystick y between 0.2 and 0.9 walks, above 0.9 runs at twice speed, any negative value
