@@ -103,7 +103,6 @@ public class TrafficCarController : MonoBehaviour
         Vector3 relativeWaypointPosition =
             new Vector3(target[waypoint].position.x, transform.position.y, target[waypoint].position.z);
         Vector3 relativeVector = transform.InverseTransformPoint(relativeWaypointPosition);
-        float steer = (relativeVector.x / relativeVector.magnitude) * 25f;
         // Advances once the car is closer than AreaforChangePAth, wrapping after the last
         // waypoint. With four targets the index goes 3, 4, then 0.
         if (relativeVector.magnitude < AreaforChangePAth)
